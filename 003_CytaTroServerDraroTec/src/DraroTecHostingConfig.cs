@@ -17,4 +17,8 @@ namespace CytaTro.Server.DraroTec
         Http = 0,
         Https = 1
     }
+
+    public class DraroTecHostingConfig
+    {
+    }
 }

@@ -13,19 +13,26 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
 
         public static string GetUserFromString(this string input)
         {
-            // Split takes the characters of the prefix as separate delimiters, not the whole
-            // string.
+            // The name after the prefix, e.g. "NT AUTHORITY\\SYSTEM" gives "SYSTEM".
             if (input.Contains("NT AUTHORITY\\"))
             {
-                return input.Split("NT AUTHORITY\\".ToCharArray())[1];
+                return input.Split("NT AUTHORITY\\")[1];
             }
 
             if (input.Contains("NT SERVICE\\"))
             {
-                return input.Split("NT SERVICE\\".ToCharArray())[0];
+                return input.Split("NT SERVICE\\")[1];
             }
 
             return input;
+        }
+
+        public static string GetDomainFromString(this string input)
+        {
+            // The part before the first backslash, e.g. "DOMAIN\\user" gives "DOMAIN"; empty when
+            // there is none.
+            int index = input.IndexOf('\\');
+            return index < 0 ? string.Empty : input.Substring(0, index);
         }
     }
 }

@@ -18,20 +18,17 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
         /// <exception cref="ArgumentException">if <paramref name="in1"/> nicht im right Format ist</exception>
         public static DateTime ParseCIM_DATETIME(string in1)
         {
-            // A null input passes this check and then fails on Substring with a
-            // NullReferenceException.
-            if (in1 != null && in1.IndexOf('.') == -1)
+            if (in1 == null || in1.IndexOf('.') == -1)
             {
                 throw new ArgumentException("Required format: yyyymmddhhmmss.mmmmmmsutc - But I got " + in1);
             }
             //parse to string
             string toProcess = in1.Substring(0, 21);
-            // The UTC offset in minutes, e.g. "+060", is read but never applied; the result is
-            // marked UTC regardless of the offset.
+            // The UTC offset in minutes, e.g. "+060", is taken off to give UTC.
             string restUtc = in1.Substring(21, 4);
 
             DateTime returnDateTime = DateTime.ParseExact(toProcess, "yyyyMMddHHmmss.ffffff", null);
-            returnDateTime = DateTime.SpecifyKind(returnDateTime, DateTimeKind.Utc);
+            returnDateTime = DateTime.SpecifyKind(returnDateTime.AddMinutes(-int.Parse(restUtc)), DateTimeKind.Utc);
             return returnDateTime;
         }
 
@@ -43,7 +40,7 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
         /// <exception cref="ArgumentException">if <paramref name="d"/> nicht im right Format ist</exception>
         public static DateTime ParseCIM_DateTime2(string d)
         {
-            // This path applies the UTC offset and returns a local time, unlike ParseCIM_DATETIME.
+            // Like ParseCIM_DATETIME this applies the UTC offset, but it returns a local time.
             DateTime conv = ManagementDateTimeConverter.ToDateTime(d);
             return conv;
         }

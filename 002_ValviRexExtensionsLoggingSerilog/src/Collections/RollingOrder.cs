@@ -1,0 +1,8 @@
+namespace ValviRex.Core.Collections
+{
+	public enum RollingOrder
+	{
+		NewestFirst,
+		OldestFirst
+	}
+}

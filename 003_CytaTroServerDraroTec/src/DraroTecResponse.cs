@@ -1,0 +1,6 @@
+namespace CytaTro.Server.DraroTec
+{
+    public class DraroTecResponse
+    {
+    }
+}
