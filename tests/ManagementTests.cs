@@ -77,7 +77,7 @@ namespace Tests
             }
 
             var scope = ManagementObjectFactory.CreateScope(Device("operator", "wrong", null), Path);
-            Assert.Equal("\\\\NONE\\root\\cimv2", scope.Path.Path);
+            Assert.Equal("\\\\PC9\\root\\cimv2", scope.Path.Path);
             Assert.Null(scope.Options.Username);
             var refused = Assert.Throws<ArgumentException>(() => ManagementObjectFactory.CreateScope(Device("operator", "operator-pass", new object()), Path));
             Assert.Contains("Not a Member of Administrators Group", refused.Message);
@@ -89,7 +89,8 @@ namespace Tests
         public void SearchersAreCachedByComputerUserAndQuery()
         {
             var first = ManagementObjectFactory.CreateSearcher(Request("CACHE1", "bob", "pw"), "SELECT * FROM Win32_Service", Path);
-            Assert.Same(first, ManagementObjectFactory.CreateSearcher(Request("CACHE1", "bob", "other"), "SELECT * FROM Win32_Service", Path));
+            Assert.Same(first, ManagementObjectFactory.CreateSearcher(Request("CACHE1", "bob", "pw"), "SELECT * FROM Win32_Service", Path));
+            Assert.NotSame(first, ManagementObjectFactory.CreateSearcher(Request("CACHE1", "bob", "other"), "SELECT * FROM Win32_Service", Path));
             Assert.NotSame(first, ManagementObjectFactory.CreateSearcher(Request("CACHE2", "bob", "pw"), "SELECT * FROM Win32_Service", Path));
             Assert.NotSame(first, ManagementObjectFactory.CreateSearcher(Request("CACHE1", "NT AUTHORITY\\SYSTEM", "pw"), "SELECT * FROM Win32_Service", Path));
             Assert.NotSame(ManagementObjectFactory.CreateSearcher(Request("CACHE1", "NT AUTHORITY\\SYSTEM", "pw"), "SELECT * FROM Win32_Service", Path),

@@ -46,8 +46,8 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
             }
             ManagementScope scope = CreateScope(request, wmiPath);
             ObjectQuery query = new ObjectQuery(wmiQuery);
-            // The searcher comes from a shared cache keyed on computer, user and query, so the
-            // scope built here is used only when no entry exists yet.
+            // The searcher comes from a shared cache keyed on computer, user, password and query, so
+            // the scope built here is used only when no entry exists yet.
             ManagementObjectSearcher search = ManagementObjectSearcherCache.GetSearcher(request, wmiPath, scope, query);
             return search;
         }
@@ -109,10 +109,6 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
             // Matching is exact and case-sensitive against request.Computer, per
             // List<string>.Contains.
             useWindowsAuth = windowsAuthDevicesList.Contains(request.Computer);
-
-            // This overwrites the request's computer name, so callers reusing the request
-            // afterwards see "NONE", and the cache key is built from it as well.
-            request.Computer = useWindowsAuth ? "NONE" : request.Computer;
 
             // Initialize the scope
             string scopePath = string.Format(wmiPath, request.Computer);

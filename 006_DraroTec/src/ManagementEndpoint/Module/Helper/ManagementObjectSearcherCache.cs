@@ -135,7 +135,7 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
             string seperator = "@!@";
             string key = "";
             // The key starts with the separator, e.g.
-            // "@!@\\\\host\\root\\cimv2@!@user@!@Domain@!@SELECT ...".
+            // "@!@\\\\host\\root\\cimv2@!@user@!@password@!@Domain@!@SELECT ...".
             key = string.Concat(key, seperator, string.Format(wmiPath, request.Computer));
             // Anonymous requests leave out the user part, so they share entries per computer and
             // query.
@@ -149,7 +149,9 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
                     user = string.Concat("Domain\\", user);
                 }
                 string theUser = user.GetUserFromString();
-                key = string.Concat(key, seperator, theUser);
+                // The password is part of the key, so only the same credentials get a searcher
+                // that was authenticated with them.
+                key = string.Concat(key, seperator, theUser, seperator, request.Credentials);
 
                 if (!string.IsNullOrEmpty(user.GetDomainFromString()))
                 {
