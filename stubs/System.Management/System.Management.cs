@@ -1,5 +1,5 @@
 // Stand-in for the System.Management package (WMI), which works on Windows only. It holds the
-// members that 006_DraroTec calls: scopes, options, paths, queries, searchers and objects are
+// members that DraroTec calls: scopes, options, paths, queries, searchers and objects are
 // plain values and connect nowhere; ManagementDateTimeConverter converts for real.
 using System.Globalization;
 
