@@ -7,7 +7,7 @@ using System.Management;
 namespace DraroTec.ManagementEndpoint.Module.Helper
 {
     /// <summary>
-    /// Provides an Factory for <see cref="ManagementObjectSearcher"/> and <see cref="ManagementObject"/>
+    /// Provides a factory for <see cref="ManagementObjectSearcher"/> and <see cref="ManagementObject"/>
     /// </summary>
     public class ManagementObjectFactory
     {
@@ -23,7 +23,7 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
 
         // Get the local domain once per app session since it rarely changes.
         // Lazy<T> with ExecutionAndPublication ensures thread safety
-        private static readonly Lazy<string> _defaultDc = new Lazy<string>(GetLocalDomain, System.Threading.LazyThreadSafetyMode.ExecutionAndPublication);
+        private static readonly Lazy<string> localDomain = new Lazy<string>(GetLocalDomain, System.Threading.LazyThreadSafetyMode.ExecutionAndPublication);
 
         #endregion Fields
 
@@ -48,8 +48,7 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
             ObjectQuery query = new ObjectQuery(wmiQuery);
             // The searcher comes from a shared cache keyed on computer, user, password and query, so
             // the scope built here is used only when no entry exists yet.
-            ManagementObjectSearcher search = ManagementObjectSearcherCache.GetSearcher(request, wmiPath, scope, query);
-            return search;
+            return ManagementObjectSearcherCache.GetSearcher(request, wmiPath, scope, query);
         }
 
         /// <summary>
@@ -69,8 +68,7 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
             // Reading Path has no effect on the value; the result is discarded.
             _ = scopeObject.Path;
             ManagementPath path = new ManagementPath(objectWmiPath);
-            ManagementObject manObject = new ManagementObject(scopeObject, path, new ObjectGetOptions());
-            return manObject;
+            return new ManagementObject(scopeObject, path, new ObjectGetOptions());
         }
 
         /// <summary>
@@ -95,7 +93,7 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
             // first '<'.
             if (request.Parameters.ContainsKey("UseWindowsAuthenticationDevices"))
             {
-                windowsAuthDevices = (request.Parameters["UseWindowsAuthenticationDevices"]) ?? "";
+                windowsAuthDevices = request.Parameters["UseWindowsAuthenticationDevices"] ?? "";
             }
 
             if (!string.IsNullOrEmpty(windowsAuthDevices))
@@ -113,8 +111,7 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
             // Initialize the scope
             string scopePath = string.Format(wmiPath, request.Computer);
 
-            string username, computername; bool thisComputer;
-            (username, computername, thisComputer) = Utils.ParseDomainUsername(request.Username);
+            var (username, computername, thisComputer) = Utils.ParseDomainUsername(request.Username);
             // Credentials are checked against the Administrators group only on the
             // Windows-authentication path, and only when a context is present.
             if (request.Context != null && useWindowsAuth)
@@ -153,7 +150,7 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
                 // domain if not same
                 if (thisComputer)
                 {
-                    scopeObject.Options.Authority = string.Concat("ntlmdomain:", _defaultDc.Value);
+                    scopeObject.Options.Authority = string.Concat("ntlmdomain:", localDomain.Value);
                 }
                 else if (!string.IsNullOrEmpty(computername))
                 {
@@ -171,7 +168,7 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
         private static string GetLocalDomain()
         {
             // Because this runs inside the Lazy factory, an access failure on first use is cached
-            // and rethrown on every later read of _defaultDc.
+            // and rethrown on every later read of localDomain.
             if (!AccessCheck.HasAccess(SecurityLevel.Maintainer))
             {
                 throw AccessCheck.ExceptionInstance();
@@ -195,9 +192,8 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
         /// <returns>the setting's value, or <c>true</c> if it is missing or not a boolean</returns>
         private static bool GetBoolAppSetting(string configurationKey)
         {
-            bool result;
             // Unset or unparsable settings default to true.
-            return bool.TryParse(ConfigurationManager.AppSettings[configurationKey], out result) ? result : true;
+            return bool.TryParse(ConfigurationManager.AppSettings[configurationKey], out var result) ? result : true;
         }
 
         #endregion Methods

@@ -7,7 +7,7 @@ using System.Threading;
 namespace DraroTec.ManagementEndpoint.Module.Helper
 {
     /// <summary>
-    /// Cacache for <see cref="ManagementObjectSearcher"/>. sehen <seealso cref="Deleter(object)"/>, <seealso cref="ManagementObjectSearcherCacheItem"/>, <seealso cref="ManagementObjectFactory.CreateSearcher(DraroTecRequest, string, string)"/>
+    /// Cache for <see cref="ManagementObjectSearcher"/>. See <seealso cref="Deleter(object)"/>, <seealso cref="ManagementObjectSearcherCacheItem"/>, <seealso cref="ManagementObjectFactory.CreateSearcher(DraroTecRequest, string, string)"/>
     /// </summary>
     public static class ManagementObjectSearcherCache
     {
@@ -43,12 +43,12 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
         #region Functions
 
         /// <summary>
-        /// Returns the cached <see cref="ManagementObjectSearcher"/> epends of Aufruf
+        /// Returns the cached <see cref="ManagementObjectSearcher"/> for the request and query
         /// </summary>
         /// <param name="request">DraroTec-request</param>
         /// <param name="wmiPath">the Wmi path</param>
         /// <param name="scopeObject">the <see cref="ManagementScope"/></param>
-        /// <param name="query">the cached <see cref="ManagementObjectSearcher"/></param>
+        /// <param name="query">the <see cref="ObjectQuery"/></param>
         /// <returns>the cached <see cref="ManagementObjectSearcher"/></returns>
         public static ManagementObjectSearcher GetSearcher(DraroTecRequest request, string wmiPath, ManagementScope scopeObject, ObjectQuery query)
         {
@@ -85,10 +85,10 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
         }
 
         /// <summary>
-        /// Delete not mehr gebrauchte <see cref="ManagementObjectSearcher"/> mit T-cachePurgeAfterInMillisec
+        /// Deletes the <see cref="ManagementObjectSearcher"/>s no longer used, every cachePurgeAfterInMillisec
         /// </summary>
-        /// <param name="o">obsolete</param>
-        private static void Deleter(object o)
+        /// <param name="state">unused timer state</param>
+        private static void Deleter(object state)
         {
             // Entries idle longer than one minute are dropped; with a one-minute purge interval,
             // an entry can survive up to about two minutes.
@@ -119,12 +119,12 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
         }
 
         /// <summary>
-        /// gets den Key for den <see cref="ManagementObjectSearcher"/>-cache
+        /// Gets the key for the <see cref="ManagementObjectSearcher"/> cache
         /// </summary>
         /// <param name="request">DraroTec-request</param>
         /// <param name="wmiPath">the WMI-path</param>
         /// <param name="query"> the <see cref="ObjectQuery"/></param>
-        /// <returns>uniquen Key</returns>
+        /// <returns>the unique key</returns>
         private static string GetUniqueKey(DraroTecRequest request, string wmiPath, ObjectQuery query)
         {
             if (!AccessCheck.HasAccess(SecurityLevel.Maintainer))
@@ -132,11 +132,11 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
                 throw AccessCheck.ExceptionInstance();
             }
 
-            string seperator = "@!@";
+            string separator = "@!@";
             string key = "";
             // The key starts with the separator, e.g.
             // "@!@\\\\host\\root\\cimv2@!@user@!@password@!@Domain@!@SELECT ...".
-            key = string.Concat(key, seperator, string.Format(wmiPath, request.Computer));
+            key = string.Concat(key, separator, string.Format(wmiPath, request.Computer));
             // Anonymous requests leave out the user part, so they share entries per computer and
             // query.
             if (request.Username != string.Empty && request.Credentials != string.Empty)
@@ -151,14 +151,14 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
                 string theUser = user.GetUserFromString();
                 // The password is part of the key, so only the same credentials get a searcher
                 // that was authenticated with them.
-                key = string.Concat(key, seperator, theUser, seperator, request.Credentials);
+                key = string.Concat(key, separator, theUser, separator, request.Credentials);
 
                 if (!string.IsNullOrEmpty(user.GetDomainFromString()))
                 {
-                    key = string.Concat(key, seperator, user.GetDomainFromString());
+                    key = string.Concat(key, separator, user.GetDomainFromString());
                 }
             }
-            key = string.Concat(key, seperator, query.QueryString);
+            key = string.Concat(key, separator, query.QueryString);
             return key;
         }
         #endregion

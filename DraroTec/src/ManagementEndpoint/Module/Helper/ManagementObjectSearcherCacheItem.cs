@@ -14,7 +14,7 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
         public ManagementObjectSearcher Searcher { get; set; }
 
         /// <summary>
-        /// the timestamp whwr deer <see cref="ManagementObjectSearcher"/> old it is.
+        /// when the <see cref="ManagementObjectSearcher"/> was last used.
         /// </summary>
         public DateTime LastUsed { get; set; }
     }

@@ -12,7 +12,7 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
         /// <exception cref="ArgumentNullException">
         /// thrown if <paramref name="input" />is null
         /// </exception>
-        public static ValueTuple<string, string, bool> ParseDomainUsername(string input)
+        public static (string, string, bool) ParseDomainUsername(string input)
         {
             if (input == null)
             {
@@ -22,7 +22,7 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
             // the local system account with no domain.
             if (input.Contains("LocalSystem"))
             {
-                return new ValueTuple<string, string, bool>(input, null, true);
+                return (input, null, true);
             }
             else if (input.Contains("\\"))
             {
@@ -30,12 +30,12 @@ namespace DraroTec.ManagementEndpoint.Module.Helper
                 string[] userAndDomain = input.Split(new[] { '\\' });
                 string domain = userAndDomain[0];
                 string username = userAndDomain[1];
-                return new ValueTuple<string, string, bool>(username, domain, false);
+                return (username, domain, false);
             }
             else
             {
-                //Keine Domain im Kontext vorhanden
-                return new ValueTuple<string, string, bool>(input, null, false);
+                //No domain in the input
+                return (input, null, false);
             }
         }
     }
