@@ -9,7 +9,7 @@ namespace DallaRexLibrary
     /// <summary>
     /// The object can extend the Base functionality.  Presently the mechanism for versioning is to create a 
     /// new object and change the supported password type. If one needs to mix access methods be sure to use a
-    /// type which supports the accesss method.
+    /// type which supports the access method.
     ///     
     /// For Reference https://msdn.microsoft.com/en-us/library/c10ty7N5(v=vs.110).aspx
     /// </summary>
@@ -17,18 +17,18 @@ namespace DallaRexLibrary
     {
         private readonly string defaultSalt = EmbeddedStrings.Get(4969);
 
-        private string GetProperSaltValue(bool hashValueIsNullOrEmpty, string hashValue)
+        private string GetProperSaltValue(bool useDefaultSalt, string saltValue)
         {
-            string settingValue = string.Empty;
-            if (hashValueIsNullOrEmpty)
+            string properSaltValue = string.Empty;
+            if (useDefaultSalt)
             {
-                settingValue = defaultSalt;
+                properSaltValue = defaultSalt;
             }
-            else if (hashValue != null)
+            else if (saltValue != null)
             {
-                settingValue = hashValue;
+                properSaltValue = saltValue;
             }
-            return settingValue;
+            return properSaltValue;
         }
 
         /// <summary>
@@ -36,7 +36,7 @@ namespace DallaRexLibrary
         /// Will return an empty string for a null input.
         /// <param name="plainString">A string containing the plain text to be encrypted.</param>
         /// <param name="useDefaultSalt">false if the password supplied is actually the encrypted password.  True if standard password is given.</param>
-        /// <param name="saltValue">The string containing the salt.  If omitted will use the salt within the clae as d efault.  Must be supplied if default is encrypted.</param>
+        /// <param name="saltValue">The string containing the salt.  If omitted will use the salt within the class as default.  Must be supplied if default is encrypted.</param>
         /// <returns></returns>
         /// </summary>
         public override string Encrypt(string plainString, bool useDefaultSalt, string saltValue)
@@ -66,7 +66,7 @@ namespace DallaRexLibrary
         /// Will return the input for a null input, or an empty byte array.
         /// <param name="plainBytes">An array of min size 8 containing the plain text to be encrypted.</param>
         /// <param name="useDefaultSalt">False if the password supplied is actually the encrypted password.  True if standard password is given.</param>
-        /// <param name="saltValue">The string containing the salt.  If omitted will use the salt within the clae as d efault.  Must be supplied if default is encrypted.</param>
+        /// <param name="saltValue">The string containing the salt.  If omitted will use the salt within the class as default.  Must be supplied if default is encrypted.</param>
         /// <returns></returns>
         /// </summary>
         public override byte[] Encrypt(byte[] plainBytes, bool useDefaultSalt, string saltValue)
@@ -93,9 +93,9 @@ namespace DallaRexLibrary
         /// <summary>
         /// Decrypt a string. <br />
         /// Will return an empty string for a null input.
-        /// <param name="encryptedString">A base64 encoded encryped string.</param>
+        /// <param name="encryptedString">A base64 encoded encrypted string.</param>
         /// <param name="useDefaultSalt">False if the password supplied is actually the encrypted password.  True if standard password is given.</param>
-        /// <param name="saltValue">The string containing the salt.  If omitted will use the salt within the clae as d efault.  Must be supplied if default is encrypted.</param>
+        /// <param name="saltValue">The string containing the salt.  If omitted will use the salt within the class as default.  Must be supplied if default is encrypted.</param>
         /// <returns></returns>
         /// </summary>
         public override string Decrypt(string encryptedString, bool useDefaultSalt, string saltValue)
@@ -107,7 +107,7 @@ namespace DallaRexLibrary
             var properSaltValue = GetProperSaltValue(useDefaultSalt, saltValue);
             CheckHashStringKey(properSaltValue);
             var encryptedBytes = CheckSaltIsLargeEnough(encryptedString);
-            var derivedBytes = new Rfc2898DeriveBytes(properSaltValue, FormatToBytes(encryptedBytes));
+            var derivedBytes = new Rfc2898DeriveBytes(properSaltValue, GetSaltBytes(encryptedBytes));
             using (var memoryStream = new MemoryStream())
             {
                 using (var cryptoStream = new CryptoStream(memoryStream, GetCryptoServiceProvider(derivedBytes).CreateDecryptor(), CryptoStreamMode.Write))
@@ -124,7 +124,7 @@ namespace DallaRexLibrary
         /// Will return the input for a null input, or an empty byte array.
         /// <param name="encryptedBytes">A byte array obtained from the encrypt byte array output.</param>
         /// <param name="useDefaultSalt">False if the password supplied is actually the encrypted password.  True if standard password is given.</param>
-        /// <param name="saltValue">The string containing the salt.  If omitted will use the salt within the clae as d efault.  Must be supplied if default is encrypted.</param>
+        /// <param name="saltValue">The string containing the salt.  If omitted will use the salt within the class as default.  Must be supplied if default is encrypted.</param>
         /// <returns></returns>
         /// </summary>
         public override byte[] Decrypt(byte[] encryptedBytes, bool useDefaultSalt, string saltValue)
@@ -135,7 +135,7 @@ namespace DallaRexLibrary
             }
             var properSaltValue = GetProperSaltValue(useDefaultSalt, saltValue);
             CheckHashStringKey(properSaltValue);
-            Rfc2898DeriveBytes derivedBytes = new Rfc2898DeriveBytes(properSaltValue, FormatToBytes(encryptedBytes));
+            Rfc2898DeriveBytes derivedBytes = new Rfc2898DeriveBytes(properSaltValue, GetSaltBytes(encryptedBytes));
             using (var memoryStream = new MemoryStream())
             {
                 using (var cryptoStream = new CryptoStream(memoryStream, GetCryptoServiceProvider(derivedBytes).CreateDecryptor(), CryptoStreamMode.Write))
@@ -188,29 +188,29 @@ namespace DallaRexLibrary
             return result;
         }
 
-        private byte[] FormatToBytes(byte[] oInput)
+        private byte[] GetSaltBytes(byte[] encryptedBytes)
         {
-            var byteToReturn = new byte[8];
-            for (var byteNumber = 0; byteNumber < byteToReturn.Length; byteNumber++)
+            var saltBytes = new byte[8];
+            for (var byteNumber = 0; byteNumber < saltBytes.Length; byteNumber++)
             {
-                byteToReturn[byteNumber] = oInput[byteNumber];
+                saltBytes[byteNumber] = encryptedBytes[byteNumber];
             }
-            return byteToReturn;
+            return saltBytes;
         }
 
-        private byte[] CheckSaltIsLargeEnough(string strHashString)
+        private byte[] CheckSaltIsLargeEnough(string encryptedString)
         {
-            byte[] bytesSaltInput = Convert.FromBase64String(strHashString);
-            if (bytesSaltInput.Length < 8)
+            byte[] encryptedBytes = Convert.FromBase64String(encryptedString);
+            if (encryptedBytes.Length < 8)
             {
                 throw new ArgumentException(EmbeddedStrings.Get(4929));
             }
-            return bytesSaltInput;
+            return encryptedBytes;
         }
 
-        private void CheckHashStringKey(string strHashString)
+        private void CheckHashStringKey(string saltValue)
         {
-            if (string.IsNullOrEmpty(strHashString))
+            if (string.IsNullOrEmpty(saltValue))
             {
                 throw new ArgumentException(EmbeddedStrings.Get(4989));
             }
@@ -228,7 +228,7 @@ namespace DallaRexLibrary
         }
 
         /// <summary>
-        /// Deprecated only used for downlevel comapitbility.
+        /// Deprecated only used for downlevel compatibility.
         /// </summary>
         ///
         /// <param name="openPass">A string to be hashed.</param>
