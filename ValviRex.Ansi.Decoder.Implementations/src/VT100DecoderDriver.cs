@@ -45,16 +45,16 @@ namespace ValviRex.Ansi.Decoder.Implementations
 
                         // The reply is ESC, '[', the status digits, then 'n', so the buffer is 2 +
                         // digits + 1 bytes. Status 3 gives ESC [ 3 n, four bytes.
-                        var best = new byte[2 + statusText.Length + 1];
+                        var reply = new byte[2 + statusText.Length + 1];
                         var index = 0;
 
-                        best[index++] = 0x1B;
-                        best[index++] = (byte) 0x5B;
+                        reply[index++] = 0x1B;
+                        reply[index++] = 0x5B;
 
-                        foreach (var t in statusText) best[index++] = (byte) t;
+                        foreach (var t in statusText) reply[index++] = (byte) t;
 
-                        best[index] = (byte) 0x6e;
-                        OnSend(best);
+                        reply[index] = 0x6e;
+                        OnSend(reply);
                     }
                     else
                     {
