@@ -1,4 +1,3 @@
-using CytaTro.Server.DraroTec;
 using System.Threading;
 using System.Threading.Tasks;
 

@@ -157,7 +157,7 @@ namespace ValviRex.Extensions.Logging.Serilog.Sinks.Internal
 				return Array.Empty<string>();
 			}
 
-			return NewLineNormalizerRegex.Replace(text, _ => "\n").Split('\n').ToArray();
+			return NewLineNormalizerRegex.Replace(text, _ => "\n").Split('\n');
 		}
 
 		private static LogEventPropertyValue GetPropertyValue(LogEvent logEvent, string name)
