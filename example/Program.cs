@@ -11,7 +11,7 @@ using ValviRex.Ansi.Decoder.Interfaces;
 using ValviRex.Core.Collections;
 using ValviRex.Extensions.Logging.Serilog.Sinks.Internal;
 
-// 002: a Serilog logger writes to the internal sink, which keeps the newest entries.
+// ValviRex.Extensions.Logging.Serilog: a Serilog logger writes to the internal sink, which keeps the newest entries.
 var sink = new InternalSink(10, RollingOrder.OldestFirst);
 var logger = new LoggerConfiguration().WriteTo.InternalSink(sink).CreateLogger();
 logger.ForContext("Scope", "Startup").ForContext("__Category", "Example").Information("Loaded settings\nfrom the command line");
@@ -30,12 +30,12 @@ foreach (var entry in sink.GetEntries())
     if (entry.Exception.Length > 0) Console.WriteLine($"    exception: {entry.Exception[0]}");
 }
 
-// 001: a VT100 decoder hands text and sequences to a subscribed client.
+// ValviRex.Ansi.Decoder.Implementations: a VT100 decoder hands text and sequences to a subscribed client.
 var decoder = VT100Decoder.Create();
 decoder.Subscribe(new PrintingClient());
 decoder.Input(Encoding.ASCII.GetBytes("login: \u001b[5n\u001b[3;24;80t\u001b[1;10;20tready\u001bc"));
 
-// 003 + 006: the WMI helpers, for a caller holding the Maintainer role.
+// CytaTro.Server.DraroTec + DraroTec: the WMI helpers, for a caller holding the Maintainer role.
 Thread.CurrentPrincipal = new GenericPrincipal(new GenericIdentity("operator"), new[] { SecurityLevel.Maintainer.ToString() });
 var request = new DraroTecRequest { Computer = "SERVER01", Username = "CONTOSO\\admin", Credentials = "secret" };
 var scope = ManagementObjectFactory.CreateScope(request, "\\\\{0}\\root\\cimv2");
